@@ -29,6 +29,7 @@ namespace SettingTts
         protected override void OnCreate()
         {
             base.OnCreate();
+            Window.Instance.KeyEvent += OnKeyEvent;
         }
 
         /// <summary>
