@@ -108,8 +108,9 @@ namespace SettingTts
             };
             _navigator.Push(mainPage);
 
-            // Each sub page is created once and reused on every click. Its ButtonClicked handler
-            // refreshes the matching row on the main page.
+            // Each sub page is created once and reused on every click, but the language page is
+            // made anew when the engine changes. Its ButtonClicked handler refreshes the matching
+            // row on the main page.
             _engineView = new SettingTtsEngineView(_window);
             _engineView.ButtonClicked += OnEngineChanged;
 
@@ -242,6 +243,11 @@ namespace SettingTts
                 Log.Error(Program.logTag, $"Exception occurs. engine changed event. {ex.Message}");
                 Log.Error(Program.logTag, $"{ex.StackTrace}");
             }
+
+            // The new engine has its own voices, and the voice may have moved to one of them.
+            _languageView = new SettingTtsLanguageView(_window);
+            _languageView.ButtonClicked += OnLanguageChanged;
+            _languagePickerItem.Text = GetCurrentLanguage();
         }
 
         private void OnLanguageChanged(object? s, ClickedEventArgs e)
