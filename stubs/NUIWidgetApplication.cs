@@ -82,20 +82,19 @@ namespace Tizen.NUI
                     else
                         navigator.Pop();
                     break;
-                case "pick":
-                    Picker picker = views.OfType<Picker>().First();
-                    picker.CurrentValue = int.Parse(argument);
+                case "pick" when views.OfType<Picker>().FirstOrDefault() is Picker picker && int.TryParse(argument, out int value):
+                    picker.CurrentValue = value;
                     picker.RaiseValueChanged();
                     break;
-                case "slide":
-                    views.OfType<Slider>().First().Slide(float.Parse(argument));
+                case "slide" when views.OfType<Slider>().FirstOrDefault() is Slider slider && float.TryParse(argument, out float speed):
+                    slider.Slide(speed);
                     break;
                 case "key":
                     window.RaiseKeyEvent(argument, Key.StateType.Down);
                     window.RaiseKeyEvent(argument, Key.StateType.Up);
                     break;
                 default:
-                    Console.WriteLine("commands: tap TEXT, back, pick N, slide N, key NAME");
+                    Console.WriteLine("commands: tap TEXT, back, pick N, slide N, key NAME (pick and slide on a page that has one)");
                     break;
             }
         }
