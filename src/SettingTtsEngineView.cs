@@ -16,10 +16,10 @@ namespace SettingTts
     class SettingTtsEngineView : ContentPage
     {
         /// <summary>
-        /// If InitializeTtsInformation catches an exception, these fields stay unset. The
-        /// constructor still goes on and reads them.
+        /// If InitializeTtsInformation catches an exception, these fields keep their defaults: no
+        /// engines and no current engine name.
         /// </summary>
-        IEnumerable<Engine> _engines;
+        IEnumerable<Engine> _engines = new List<Engine>();
         string _currentEngineName;
         Picker _enginePicker;
         Window _window;
@@ -115,7 +115,7 @@ namespace SettingTts
         {
             var displayedValues = _enginePicker.DisplayedValues;
 
-            if (_enginePicker.CurrentValue >= _enginePicker.MinValue || _enginePicker.CurrentValue <= _enginePicker.MaxValue)
+            if (_enginePicker.CurrentValue >= _enginePicker.MinValue && _enginePicker.CurrentValue <= _enginePicker.MaxValue)
             {
                 // Subtracting 1 turns the picker value back into a DisplayedValues index. For
                 // example, value 3 reads displayedValues[2].

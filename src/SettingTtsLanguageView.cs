@@ -16,9 +16,10 @@ namespace SettingTts
     class SettingTtsLanguageView : ContentPage
     {
         /// <summary>
-        /// These fields stay unset if InitializeTtsInformation catches an exception.
+        /// These fields keep their defaults (no voices, no language id) if InitializeTtsInformation
+        /// catches an exception.
         /// </summary>
-        IEnumerable<SupportedVoice> _supportedVoices;
+        IEnumerable<SupportedVoice> _supportedVoices = new List<SupportedVoice>();
         string _currentLanguageId;
         Picker _languagePicker;
         Window _window;
@@ -125,7 +126,7 @@ namespace SettingTts
             {
                 EnableAutoVoice();
             }
-            else if (_languagePicker.CurrentValue >= _languagePicker.MinValue || _languagePicker.CurrentValue <= _languagePicker.MaxValue)
+            else if (_languagePicker.CurrentValue >= _languagePicker.MinValue && _languagePicker.CurrentValue <= _languagePicker.MaxValue)
             {
                 // The displayed name is resolved back through LanguageConverter, so it must
                 // exactly match a name that ConvertIdToLang produced.

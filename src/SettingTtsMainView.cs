@@ -108,14 +108,11 @@ namespace SettingTts
             };
             _navigator.Push(mainPage);
 
-            // Each sub page is created once and reused on every click, but the language page is
-            // made anew when the engine changes. Its ButtonClicked handler refreshes the matching
-            // row on the main page.
+            // The engine page is created once and reused on every click; the language page is made
+            // anew on each click. Each ButtonClicked handler refreshes the matching row on the main
+            // page.
             _engineView = new SettingTtsEngineView(_window);
             _engineView.ButtonClicked += OnEngineChanged;
-
-            _languageView = new SettingTtsLanguageView(_window);
-            _languageView.ButtonClicked += OnLanguageChanged;
         }
 
         protected override void OnPause()
@@ -226,6 +223,9 @@ namespace SettingTts
         private void OnLanguageClicked(object? s, ClickedEventArgs e)
         {
             Log.Debug(Program.logTag, "Set Tts Language Clicked");
+            // Made here, so it lists the current engine's voices and opens on the current voice.
+            _languageView = new SettingTtsLanguageView(_window);
+            _languageView.ButtonClicked += OnLanguageChanged;
             _navigator.Push(_languageView);
         }
 
@@ -245,8 +245,6 @@ namespace SettingTts
             }
 
             // The new engine has its own voices, and the voice may have moved to one of them.
-            _languageView = new SettingTtsLanguageView(_window);
-            _languageView.ButtonClicked += OnLanguageChanged;
             _languagePickerItem.Text = GetCurrentLanguage();
         }
 

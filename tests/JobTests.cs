@@ -57,11 +57,12 @@ namespace SettingTts.Tests
             File.WriteAllText(engines, "odd|Odd Engine|/opt/odd|en_US:2 xx_XX:1\n");
             NewSettings(engines);
 
-            var (output, log) = Run("tap English(Use system language)", "pick 3", "tap Ok");
+            var (output, log) = Run("tap English(Use system language)", "pick 3", "tap Ok", "tap English");
 
             Assert.Contains("  2. English\n> 3. \n", output);
             Assert.Contains("Exception occurs: Set default voice. Invalid Voice", log);
-            Assert.StartsWith("== Text-to-speech ==", LastPage(output));
+            Assert.Contains("[English]\n", output);
+            Assert.Contains("> 2. English\n  3. \n", LastPage(output));
         }
 
         [Fact]
@@ -88,6 +89,18 @@ namespace SettingTts.Tests
         {
             Assert.Contains("Exception occurs. Set speed Invalid Parameters Provided", Run("slide 20").Log);
             Assert.Contains("slider 1..15 at 8, showing 8\n", Run().Output);
+        }
+
+        [Fact]
+        public void UnreadableSettingsLeaveEmptyPagesThatStillClose()
+        {
+            NewSettings("/nonexistent/tts-engines.txt");
+
+            var (output, log) = Run("tap", "tap Ok");
+
+            Assert.Contains("Exception occurs in initialization.", log);
+            Assert.Contains("== Back ==\nDefault language\n  1. Use system language\n[Ok]\n", output);
+            Assert.StartsWith("== Text-to-speech ==", LastPage(output));
         }
     }
 }
