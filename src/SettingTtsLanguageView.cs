@@ -176,13 +176,13 @@ namespace SettingTts
         /// Returns the first voice whose language matches. If nothing matches, it returns an empty
         /// Unavailable voice, and SetDefaultVoice still stores that voice.
         /// </summary>
-        private SupportedVoice FindSelectedVoice(string langauge)
+        private SupportedVoice FindSelectedVoice(string languageName)
         {
-            string language = LanguageConverter.ConvertLangToId(langauge);
+            string languageId = LanguageConverter.ConvertLangToId(languageName);
 
             foreach (var voice in _supportedVoices)
             {
-                if (voice.Language == language)
+                if (voice.Language == languageId)
                     return voice;
             }
 

@@ -55,12 +55,12 @@ namespace SettingTts
             // their defaults (a null name and 0 speeds).
             InitializeTtsInformation();
 
-            LinearLayout linear_layout = new LinearLayout
+            LinearLayout linearLayout = new LinearLayout
             {
                 LinearOrientation = LinearLayout.Orientation.Vertical
             };
 
-            DefaultItemList scroller = new DefaultItemList(linear_layout);
+            DefaultItemList scroller = new DefaultItemList(linearLayout);
 
             LabelItem engineLabel = new LabelItem(Res.IDS_ST_MBODY_PREFERRED_ENGINE);
 

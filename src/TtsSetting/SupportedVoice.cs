@@ -10,9 +10,9 @@ namespace SettingTts.TtsSetting
     /// </summary>
     public class SupportedVoice
     {
-        public SupportedVoice(string langauge, VoiceType type)
+        public SupportedVoice(string language, VoiceType type)
         {
-            Language = langauge;
+            Language = language;
             Type = type;
         }
 
