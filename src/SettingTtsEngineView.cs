@@ -42,7 +42,7 @@ namespace SettingTts
             Log.Info(Program.logTag, $"Create TTS setting engine view");
 
             _window = window;
-            _navigator = NUIWindowExtentions.GetDefaultNavigator(_window);
+            _navigator = NUIWindowExtensions.GetDefaultNavigator(_window);
 
             InitializeTtsInformation();
 

@@ -39,7 +39,7 @@ namespace SettingTts
             Log.Info(Program.logTag, $"Create TTS setting language view");
 
             _window = window;
-            _navigator = NUIWindowExtentions.GetDefaultNavigator(_window);
+            _navigator = NUIWindowExtensions.GetDefaultNavigator(_window);
 
             InitializeTtsInformation();
 

@@ -44,7 +44,7 @@ namespace Tizen.NUI.Components
         public void Pop() => _pages.Pop();
     }
 
-    public static class NUIWindowExtentions
+    public static class NUIWindowExtensions
     {
         public static Navigator GetDefaultNavigator(this Window window) => window.Navigator ??= new Navigator();
     }
